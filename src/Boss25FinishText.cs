@@ -1,0 +1,150 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the boss's closing lines once every enemy in the stage is dead. It blocks on-screen input
+/// until the player taps through, then restores the controls and loads the next stage.
+/// </summary>
+public class Boss25FinishText : MonoBehaviour {
+
+	private AnimationController anicon;
+
+	private int Textcount;
+	private Transform PlayerPos;
+
+	private changeLevel Clevel;
+	private GameObject SlurDialog;
+	private GameObject dialogPre;
+	Joystick stick;
+	Attackbutton attackbutton;
+	SpecialButton Sbutton;
+	private DialogManager Diatext;
+	private AnimationController anicn;
+	private CameraRelativeControl camrel;
+
+	public bool iswindow = false;
+
+	// Use this for initialization
+	void Start () {
+	
+		anicon = GameObject.FindGameObjectWithTag("Player").GetComponent<AnimationController>();
+		stick = GameObject.FindGameObjectWithTag("GameController").GetComponentInChildren<Joystick>();
+		attackbutton = GameObject.FindGameObjectWithTag("GameController").GetComponentInChildren<Attackbutton>();
+		Sbutton = GameObject.FindGameObjectWithTag("GameController").GetComponentInChildren<SpecialButton>();
+
+		PlayerPos = GameObject.FindGameObjectWithTag("Player").transform;
+		
+		Clevel = GameObject.FindGameObjectWithTag("GameManager").GetComponent<changeLevel>();
+		
+		SlurDialog = Resources.Load("Prefabs/Dialog") as GameObject;
+		
+		Diatext = GameObject.FindGameObjectWithTag("GameManager").GetComponent<DialogManager>();
+		
+		anicn = GameObject.FindGameObjectWithTag("Player").GetComponent<AnimationController>();
+		camrel = GameObject.FindGameObjectWithTag("Player").GetComponent<CameraRelativeControl>();
+
+		// Kept off so taps cannot advance the text before the dialog exists. Createdialog turns it
+		// back on.
+		GetComponent<BoxCollider>().enabled = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// This stays true on every frame after the last kill, so everything in this block repeats
+		// each frame until this object is destroyed.
+		if (Clevel.DeadEnemy >= Clevel.DeadCount)
+		{
+			anicon.animation.Play("PlayerCeremony", PlayMode.StopAll);
+			// iswindow is set only in NextLevelController. Until then, Createdialog re-disables
+			// the controls and recentres the stick every frame.
+			if (!iswindow)
+			{
+				Createdialog();
+			}
+			if (GameObject.FindGameObjectWithTag("FrontType") != null)
+			{
+				GameObject.FindGameObjectWithTag("FrontType").transform.FindChild("FrontFront_Col").collider.enabled = false;
+			}
+			if (GameObject.FindGameObjectWithTag("RoomType") != null)
+			{
+				GameObject.FindGameObjectWithTag("RoomType").transform.FindChild("RoomFront_Col").collider.enabled = false;
+			}
+			if (GameObject.FindGameObjectWithTag("GroundType") != null)
+			{
+				GameObject.FindGameObjectWithTag("GroundType").transform.FindChild("SchoolPlaygroundFront_Col").collider.enabled = false;
+			}
+		}
+		if (GameObject.FindGameObjectWithTag("Dialog") != null)
+		{
+			// Keeps this tap target on the dialog box, so tapping the dialog reaches OnMouseDown
+			// here.
+			transform.position = GameObject.FindGameObjectWithTag("Dialog").transform.position;
+		}
+	}
+	
+	void OnMouseDown()
+	{
+		// The first tap only makes this 1 and changes nothing. The second tap shows the next line,
+		// and the third tap finishes the stage.
+		Textcount += 1;
+		BossTypingText(Textcount);
+	}
+	
+	void BossTypingText(int text)
+	{
+		if (text == 2)
+		{
+			Diatext.Dtext = "거참.";
+		}
+		if (text == 3)
+		{
+			NextLevelController();
+		}
+	}
+	
+	void Createdialog()
+	{
+		attackbutton.enabled = false;
+		stick.guiTexture.enabled = false;
+		attackbutton.guiTexture.enabled = false;
+		Sbutton.enabled = false;
+		Sbutton.guiTexture.enabled = false;
+		stick.enabled = false;
+		anicn.isDown = true;
+		camrel.isControl = true;
+		stick.position.x = 0.0f;
+		stick.position.y = 0.0f;
+		
+		transform.position = PlayerPos.position;
+		GetComponent<BoxCollider>().enabled = true;
+		// The null check ensures only one dialog is spawned and the opening line is set once, even
+		// though this runs every frame.
+		if (dialogPre == null)
+		{
+			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
+			// The spawned dialog's own collider is turned off so taps fall through to this
+			// object's collider.
+			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			Diatext.Dtext = "넌 뒈졌어! 오빠가 복수해 줄 꺼야 기다려.";
+		}
+	}
+	
+	void NextLevelController()
+	{
+		// Set first so that Update stops re-running Createdialog and locking the controls again.
+		iswindow = true;
+		stick.position.x = 0.0f;
+		stick.position.y = 0.0f;
+		attackbutton.tapCount = 0;
+		attackbutton.enabled = true;
+		stick.guiTexture.enabled = true;
+		attackbutton.guiTexture.enabled = true;
+		Sbutton.enabled = true;
+		Sbutton.guiTexture.enabled = true;
+		stick.enabled = true;
+		anicn.isDown = false;
+		camrel.isControl = false;
+		// Destroy takes effect at the end of the frame, so the level change below still runs.
+		Destroy(this.gameObject);
+		Clevel.FrontNextLevel();
+	}
+}
