@@ -14,16 +14,16 @@ public class Attackbutton : MonoBehaviour {
 	public Vector2 position;							// [-1, 1] in x,y
 	public bool normalize = false;				// Normalize output after the dead-zone?
 	//내대이터
-	private Boundary guiBoundary = new Boundary();		// Joystick graphic bounding rectangle
-	private int lastFingerId = -1;						// Finger last used
-	private GUITexture gui;
-	private Rect defaultRect;									// Default position / extents of the joystick graphic
+	protected Boundary guiBoundary = new Boundary();		// Joystick graphic bounding rectangle
+	protected int lastFingerId = -1;						// Finger last used
+	protected GUITexture gui;
+	protected Rect defaultRect;									// Default position / extents of the joystick graphic
 	
 	private float tapTimeWindow;						// Time window for accepting a double or triple tap
 
 	private DialogManager Stayy;
 	// Use this for initialization
-	void Start () {
+	protected void Start () {
 		transform.guiTexture.enabled = true;
 		Stayy = GameObject.FindGameObjectWithTag("GameManager").GetComponent<DialogManager>();
 		gui = (GUITexture)GetComponent(typeof(GUITexture));

@@ -1,0 +1,8 @@
+// Stands in for Unity's engine: Behaviour, a component that can be switched on and off.
+namespace UnityEngine
+{
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+	}
+}

@@ -1,0 +1,8 @@
+// Stands in for Unity's engine: Mathf.
+namespace UnityEngine
+{
+	public static class Mathf
+	{
+		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+	}
+}
