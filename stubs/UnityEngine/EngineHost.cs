@@ -29,6 +29,12 @@ namespace UnityEngine
 			for (int i = 0; i < frames && !Engine.quit; i++) Engine.Frame();
 		}
 
+		/// <summary>A clip on an Animation that a scene holds (prefabs list theirs in their data).</summary>
+		public static void AddClip(Animation animation, string name, float length)
+		{
+			animation.states.Add(new AnimationState(name, length));
+		}
+
 		/// <summary>The touches on the screen from the next frame on, until set again.</summary>
 		public static void Touches(params Touch[] touches) { Input.touches = touches; }
 
