@@ -34,7 +34,7 @@ public static class Scenes
 		GameObject manager = GameManager();
 		Create create = manager.GetComponent<Create>();
 		create.FrontType = true;
-		manager.GetComponent<DialogManager>().CurLevelText = 2;
+		manager.AddComponent<DialogManager>().CurLevelText = 2;
 		manager.GetComponent<changeLevel>().DeadCount = 2;
 		manager.AddComponent<FrontBg>();
 		manager.AddComponent<FrontCameraLock>();
@@ -45,13 +45,12 @@ public static class Scenes
 		finish.AddComponent<Boss08FinishText>();
 	}
 
-	/// <summary>A level's GameManager: Create, DialogManager, changeLevel, ContinueSave, ChangeCameraAngle.</summary>
+	/// <summary>A level's GameManager: Create, changeLevel, ContinueSave, ChangeCameraAngle.</summary>
 	public static GameObject GameManager()
 	{
 		GameObject manager = new GameObject("GameManager");
 		manager.tag = "GameManager";
 		manager.AddComponent<Create>();
-		manager.AddComponent<DialogManager>();
 		manager.AddComponent<changeLevel>();
 		manager.AddComponent<ContinueSave>();
 		manager.AddComponent<ChangeCameraAngle>();
