@@ -61,9 +61,10 @@ public static class World
 		Assert.Null(Program.Command(new[] { "tap", name }));
 	}
 
-	/// <summary>The player's clip and a hit box of the given prefab where its blows land, for one frame.</summary>
+	/// <summary>The player, back at the start, plays a clip, with a hit box of the given prefab where its blows land, for one frame.</summary>
 	public static void Hit(string playerClip, string shoot = "Shoot")
 	{
+		Player.transform.position = Vector3.zero;
 		Player.animation.Play(playerClip);
 		UnityEngine.Object.Instantiate(Resources.Load("prefabs/" + shoot), Player.transform.position, Player.transform.rotation);
 		EngineHost.Frame();
