@@ -76,5 +76,7 @@ public class MasterroomBg : MonoBehaviour {
 		roomflower = null;
 		window = null;
 		test = null;
+		passagewall = null;
+		passageflower = null;
 	}
 }
