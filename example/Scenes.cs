@@ -38,8 +38,10 @@ public static class Scenes
 		manager.GetComponent<changeLevel>().DeadCount = 2;
 		manager.AddComponent<FrontBg>();
 		manager.AddComponent<FrontCameraLock>();
-		Enemy("Enemy1", new Vector3(2, 0, 6), typeof(EnemyState), typeof(AIsystem), "Enemy", "EnemyHit_rot");
-		Enemy("Enemy2", new Vector3(-2, 0, 7), typeof(EnemyState), typeof(AIsystem), "Enemy", "EnemyHit_rot");
+		foreach (GameObject enemy in new[] {
+			Enemy("Enemy1", new Vector3(2, 0, 6), typeof(EnemyState), typeof(AIsystem), "Enemy", "EnemyHit_rot"),
+			Enemy("Enemy2", new Vector3(-2, 0, 7), typeof(EnemyState), typeof(AIsystem), "Enemy", "EnemyHit_rot") })
+			enemy.GetComponent<AIsystem>().AttackRepeatTime = 3f;
 		GameObject finish = new GameObject("BossFinish");
 		finish.AddComponent<BoxCollider>();
 		finish.AddComponent<Boss08FinishText>();

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return gameObject_; } }
 		public Transform transform { get { return gameObject_.transform; } }
-		public string tag { get { return gameObject_.tag; } set { gameObject_.tag = value; } }
+		public string tag { get { return gameObject_.tag; } }
 
 		public Collider collider { get { return gameObject_.collider; } }
 		public Renderer renderer { get { return gameObject_.renderer; } }

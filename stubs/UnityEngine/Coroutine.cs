@@ -1,7 +1,5 @@
 // Stands in for Unity's engine: a running coroutine, resumed by the frame loop after Update.
 using System.Collections;
-using System.Runtime.ExceptionServices;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -23,11 +21,8 @@ namespace UnityEngine
 
 		internal void Resume()
 		{
-			bool more;
 			lastFrame = Engine.frame;
-			try { more = routine.MoveNext(); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-			if (!more) { done = true; return; }
+			if (!routine.MoveNext()) { done = true; return; }
 			var wait = routine.Current as WaitForSeconds;
 			resumeAt = wait != null ? Time.time + wait.seconds : 0f;
 		}

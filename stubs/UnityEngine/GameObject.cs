@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal float lifetime;
 		readonly Transform transform_;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene)
 		{
