@@ -159,8 +159,8 @@ namespace UnityEngine
 				}
 		}
 
-		/// <summary>The scene's objects go, the level's builder makes new ones, then all are awakened together.</summary>
-		internal static void LoadNow(int level)
+		/// <summary>Every object of the scene goes, with its coroutines, pending destroys and taps.</summary>
+		internal static void ClearScene()
 		{
 			pendingLevel = -1;
 			foreach (GameObject go in objects.ToArray()) go.Kill();
@@ -168,6 +168,12 @@ namespace UnityEngine
 			coroutines.Clear();
 			destroys.Clear();
 			taps.Clear();
+		}
+
+		/// <summary>The scene's objects go, the level's builder makes new ones, then all are awakened together.</summary>
+		internal static void LoadNow(int level)
+		{
+			ClearScene();
 			Application.loadedLevel = level;
 			Action build;
 			if (builders.TryGetValue(level, out build))

@@ -74,13 +74,8 @@ namespace UnityEngine
 		/// <summary>An empty world at time 0, as a new run of the program.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in Engine.objects.ToArray()) go.Kill();
-			Engine.objects.Clear();
-			Engine.coroutines.Clear();
-			Engine.destroys.Clear();
-			Engine.taps.Clear();
+			Engine.ClearScene();
 			Engine.builders.Clear();
-			Engine.pendingLevel = -1;
 			Engine.quit = false;
 			Engine.frame = 0;
 			Time.time = 0f;

@@ -24,9 +24,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Prefab.Clone(src, position, rotation);
-			return original is Component ? copy.GetComponent(original.GetType()) : copy;
+			return Prefab.Clone((GameObject)original, position, rotation);
 		}
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
