@@ -298,7 +298,7 @@ public class AnimationController : MonoBehaviour {
 		}
 		
 		//스킬 게이지가 허용되지 않으면 스킬사용을 할수 없게 만든다.
-		if(animationtarget.IsPlaying("EnemyDown01") || animationtarget.IsPlaying("EnemyDown02") || animationtarget.IsPlaying("PlayerHit") || animationtarget.IsPlaying("PlayerStand"))
+		if(animationtarget.IsPlaying("EnemyDown01") || animationtarget.IsPlaying("PlayerDown02") || animationtarget.IsPlaying("PlayerHit") || animationtarget.IsPlaying("PlayerStand"))
 		{
 			Specialbutton.enabled = false;
 		}

@@ -117,13 +117,15 @@ public class PlayerTests
 		}
 	}
 
-	[Fact]
-	public void KnockedDownThePlayerSlidesBackAndTakesNoControl()
+	[Theory]
+	[InlineData(typeof(EnemyState), typeof(AIsystem), "Enemy", "EnemyHit_rot", "EnemyDown01")]
+	[InlineData(typeof(EnemyStateBoss), typeof(AIsystemClass01Boss), "Class01Boss", "Class01BossHit", "PlayerDown02")]
+	public void KnockedDownThePlayerSlidesBackAndTakesNoControl(System.Type state, System.Type ai, string prefix, string hitClip, string down)
 	{
-		GameObject enemy = World.Fight(typeof(EnemyState), typeof(AIsystem));
+		GameObject enemy = World.Fight(state, ai, prefix, hitClip);
 		EngineHost.Frame();
 		GameObject player = World.Player;
-		Assert.True(World.Playing(player, "EnemyDown01"));
+		Assert.True(World.Playing(player, down));
 		float z = player.transform.position.z;
 		Program.Move(0, 1, 0.2f);
 		Assert.False(World.Playing(player, "PlayerRun"));
