@@ -88,7 +88,7 @@ public class EnemyState : MonoBehaviour
         {
 		
             // A punch plays the hit reaction but starts no knockdown coroutine.
-            if(anictr.animation.IsPlaying("PlayerLpunch") || anictr.animation.IsPlaying("PlayerRpunch"))	
+            if((anictr.animation.IsPlaying("PlayerLpunch") || anictr.animation.IsPlaying("PlayerRpunch"))&&!ai.animation.IsPlaying("EnemyDie"))	
             {			
             
             	AudioSource.PlayClipAtPoint(punchsound, transform.position);
@@ -144,9 +144,9 @@ public class EnemyState : MonoBehaviour
                                     
             }
 			
-			// Destroys the first object found with the tag, not necessarily col's object, if
-			// several exist.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);			//攻撃が当たったら対象オブジェクト削除
+			// Destroys col's own object, so the same attack does not hit again on the next
+			// physics step.
+			Destroy(col.gameObject);			//攻撃が当たったら対象オブジェクト削除
 		
             // Damage is applied for every "Shoot" contact, even if no player animation branch
             // above matched.
@@ -174,7 +174,7 @@ public class EnemyState : MonoBehaviour
 			
 			Estate.StartCoroutine("EnemyDown");
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+            Destroy(col.gameObject);
 			
             // Pushes the AI's next attack back by its repeat time after a special hit.
             Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
@@ -194,7 +194,7 @@ public class EnemyState : MonoBehaviour
 			
 			Estate.StartCoroutine("EnemyDown");
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+            Destroy(col.gameObject);
 			
             Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
 			

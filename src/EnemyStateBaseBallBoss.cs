@@ -92,7 +92,7 @@ public class EnemyStateBaseBallBoss : MonoBehaviour {
 			
 			// Removing the attack object keeps OnTriggerStay from applying the same hit on later
 			// physics steps.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);			//攻撃が当たったら対象オブジェクト削除
+			Destroy(col.gameObject);			//攻撃が当たったら対象オブジェクト削除
 		
             EnemyHP = EnemyHP - Pstate.PlayerDamage;			
 
@@ -113,7 +113,7 @@ public class EnemyStateBaseBallBoss : MonoBehaviour {
 				
             ai.animation.Play("BaseBallBossHit", PlayMode.StopAll);
 			
-			Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+			Destroy(col.gameObject);
 		
         	// Special hits deal a fixed 10 without charging the gauge.
         	EnemyHP = EnemyHP - 10;	
@@ -128,7 +128,7 @@ public class EnemyStateBaseBallBoss : MonoBehaviour {
 				
             ai.animation.Play("BaseBallBossHit", PlayMode.StopAll);
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+            Destroy(col.gameObject);
 			
         	// Unlike the normal enemy, the spin special deals a fixed 10 here.
         	EnemyHP = EnemyHP - 10;	

@@ -81,7 +81,7 @@ public class EnemyStateBaseBallClass : MonoBehaviour {
         {
 		
             // A punch plays the hit reaction without knockdown.
-            if(anictr.animation.IsPlaying("PlayerLpunch")||anictr.animation.IsPlaying("PlayerRpunch"))	
+            if((anictr.animation.IsPlaying("PlayerLpunch")||anictr.animation.IsPlaying("PlayerRpunch"))&&!ai.animation.IsPlaying("BaseBallClassDie"))	
             {			
             
             	AudioSource.PlayClipAtPoint(punchsound, transform.position);
@@ -139,8 +139,8 @@ public class EnemyStateBaseBallClass : MonoBehaviour {
                                     
             }
 			
-			// Destroys the first object with this tag, which may not be col's object.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);			//攻撃が当たったら対象オブジェクト削除
+			// Destroys col's own object, so the same attack does not hit again.
+			Destroy(col.gameObject);			//攻撃が当たったら対象オブジェクト削除
 		
             // Damage applies on every "Shoot" contact, whichever animation is playing.
             EnemyHP = EnemyHP - Pstate.PlayerDamage;			
@@ -165,7 +165,7 @@ public class EnemyStateBaseBallClass : MonoBehaviour {
 			
 			Estate.StartCoroutine("EnemyDown");
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+            Destroy(col.gameObject);
 			
 		
 		}
@@ -181,7 +181,7 @@ public class EnemyStateBaseBallClass : MonoBehaviour {
 			
 			Estate.StartCoroutine("EnemyDown");
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+            Destroy(col.gameObject);
 
 		}
 	}

@@ -93,7 +93,7 @@ public class EnemyStateBoss : MonoBehaviour {
 			
 			
 			// Removing the attack object keeps OnTriggerStay from repeating the hit.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);			//攻撃が当たったら対象オブジェクト削除
+			Destroy(col.gameObject);			//攻撃が当たったら対象オブジェクト削除
 		
             EnemyHP = EnemyHP - Pstate.PlayerDamage;			
 
@@ -114,7 +114,7 @@ public class EnemyStateBoss : MonoBehaviour {
 				
             ai.animation.Play("Class01BossHit", PlayMode.StopAll);
 			
-			Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+			Destroy(col.gameObject);
 		
         	// Special and spin hits both deal a fixed 10 without charging the gauge.
         	EnemyHP = EnemyHP - 10;	
@@ -129,7 +129,7 @@ public class EnemyStateBoss : MonoBehaviour {
 				
             ai.animation.Play("Class01BossHit", PlayMode.StopAll);
 			
-            Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+            Destroy(col.gameObject);
 			
         	EnemyHP = EnemyHP - 10;	
 

@@ -65,7 +65,7 @@ public class EnemyStateKendo : MonoBehaviour
 				if (col.gameObject.tag == "Shoot") {
 						// The reaction follows whichever player animation is playing right now,
 						// not the projectile itself.
-						if (anictr.animation.IsPlaying ("PlayerLpunch") || anictr.animation.IsPlaying ("PlayerRpunch")) {
+						if ((anictr.animation.IsPlaying ("PlayerLpunch") || anictr.animation.IsPlaying ("PlayerRpunch")) && !ai.animation.IsPlaying ("KendoClassDie")) {
 								AudioSource.PlayClipAtPoint (punchsound, transform.position);
 								PunchFx = Instantiate (SlurPunchFx, transform.position, transform.rotation) as GameObject;
 								ai.animation.Play ("KendoClassHit", PlayMode.StopAll);
@@ -104,8 +104,8 @@ public class EnemyStateKendo : MonoBehaviour
 								Estate.StartCoroutine ("EnemyDown");
 						}
 			
-						// This removes the first object found with the tag, which need not be col.
-						Destroy (GameObject.FindGameObjectWithTag ("Shoot").gameObject);
+						// This removes col's own object, so the same attack does not hit again.
+						Destroy (col.gameObject);
 			
 						// Damage is applied on every "Shoot" hit, whatever the animation, even if
 						// no branch above matched.
@@ -126,7 +126,7 @@ public class EnemyStateKendo : MonoBehaviour
 						// A special hit does a fixed 10 damage, not PlayerDamage.
 						EnemyHP = EnemyHP - 10;
 						Estate.StartCoroutine ("EnemyDown");
-						Destroy (GameObject.FindGameObjectWithTag ("SpecialShoot").gameObject);
+						Destroy (col.gameObject);
 						// Pushes the enemy's next attack a full AttackRepeatTime past now, so a
 						// knocked-down enemy cannot strike back at once.
 						Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
@@ -137,7 +137,7 @@ public class EnemyStateKendo : MonoBehaviour
 						// Unlike the special hit, a spin hit does the player's current damage.
 						EnemyHP -= Pstate.PlayerDamage;
 						Estate.StartCoroutine ("EnemyDown");
-						Destroy (GameObject.FindGameObjectWithTag ("SpinShoot").gameObject);
+						Destroy (col.gameObject);
 						Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
 						Estate.isFirstAttack = true;
 				}

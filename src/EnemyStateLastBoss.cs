@@ -68,7 +68,7 @@ public class EnemyStateLastBoss : MonoBehaviour
 				
 						}
 		
-						Destroy (GameObject.FindGameObjectWithTag ("Shoot").gameObject);
+						Destroy (col.gameObject);
 		
 						// Damage comes from the player's current PlayerDamage, taken after the
 						// extra effects above.
@@ -84,7 +84,7 @@ public class EnemyStateLastBoss : MonoBehaviour
 						AudioSource.PlayClipAtPoint (specialsound, transform.position);
 						KickFx = Instantiate (SlurKickFx, transform.position, transform.rotation) as GameObject;
 						ai.animation.Play ("BossHit", PlayMode.StopAll);
-						Destroy (GameObject.FindGameObjectWithTag ("SpecialShoot").gameObject);
+						Destroy (col.gameObject);
 						// Special and spin hits both do a fixed 10 damage to the boss. They do not
 						// charge the gauge or delay the boss's attack.
 						EnemyHP = EnemyHP - 10;
@@ -92,7 +92,7 @@ public class EnemyStateLastBoss : MonoBehaviour
 						AudioSource.PlayClipAtPoint (specialsound, transform.position);
 						KickFx = Instantiate (SlurKickFx, transform.position, transform.rotation) as GameObject;
 						ai.animation.Play ("BossHit", PlayMode.StopAll);
-						Destroy (GameObject.FindGameObjectWithTag ("SpinShoot").gameObject);
+						Destroy (col.gameObject);
 						EnemyHP = EnemyHP - 10;
 				}
 		}

@@ -60,7 +60,7 @@ public class EnemyStateMan : MonoBehaviour
 				// OnTriggerStay can run over several physics steps for the same projectile until
 				// its Destroy takes effect.
 				if (col.gameObject.tag == "Shoot") {
-						if (anictr.animation.IsPlaying ("PlayerLpunch") || anictr.animation.IsPlaying ("PlayerRpunch")) {
+						if ((anictr.animation.IsPlaying ("PlayerLpunch") || anictr.animation.IsPlaying ("PlayerRpunch")) && !ai.animation.IsPlaying ("EnemyDie")) {
 								AudioSource.PlayClipAtPoint (punchsound, transform.position);
 								PunchFx = Instantiate (SlurPunchFx, transform.position, transform.rotation) as GameObject;
 								ai.animation.Play ("EnemyHit_rot", PlayMode.StopAll);
@@ -98,8 +98,8 @@ public class EnemyStateMan : MonoBehaviour
 								Estate.StartCoroutine ("EnemyDown");
 						}
 			
-						// Removes the first object tagged "Shoot", which need not be col.
-						Destroy (GameObject.FindGameObjectWithTag ("Shoot").gameObject);
+						// Removes col's own object, so the same attack does not hit again.
+						Destroy (col.gameObject);
 						// The base damage is applied on every "Shoot" hit, whether or not an
 						// animation branch matched.
 						EnemyHP -= Pstate.PlayerDamage;
@@ -117,7 +117,7 @@ public class EnemyStateMan : MonoBehaviour
 						// A special hit does a fixed 10 damage, independent of PlayerDamage.
 						EnemyHP = EnemyHP - 10;
 						Estate.StartCoroutine ("EnemyDown");
-						Destroy (GameObject.FindGameObjectWithTag ("SpecialShoot").gameObject);
+						Destroy (col.gameObject);
 						// Delays the enemy's next attack by AttackRepeatTime from now.
 						Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
 						Estate.isFirstAttack = true;
@@ -127,7 +127,7 @@ public class EnemyStateMan : MonoBehaviour
 						// A spin hit uses the player's current damage, not a fixed amount.
 						EnemyHP -= Pstate.PlayerDamage;
 						Estate.StartCoroutine ("EnemyDown");
-						Destroy (GameObject.FindGameObjectWithTag ("SpinShoot").gameObject);
+						Destroy (col.gameObject);
 						Estate.AttackTime = Time.time + Estate.AttackRepeatTime;
 						Estate.isFirstAttack = true;
 				}

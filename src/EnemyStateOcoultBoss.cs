@@ -83,7 +83,7 @@ public class EnemyStateOcoultBoss : MonoBehaviour {
 			
 			// Without removing the shot, OnTriggerStay would apply this hit again on every physics
 			// step of the overlap.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);
+			Destroy(col.gameObject);
 			EnemyHP -= Pstate.PlayerDamage;
 			
 			
@@ -98,7 +98,7 @@ public class EnemyStateOcoultBoss : MonoBehaviour {
 			KickFx = Instantiate(SlurKickFx, transform.position, transform.rotation) as GameObject; 
 			
 			ai.animation.Play("OcoultBossHit", PlayMode.StopAll);
-			Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+			Destroy(col.gameObject);
 			// Deals a fixed 10 instead of PlayerDamage, and unlike Shoot this does not charge the
 			// meter.
 			EnemyHP = EnemyHP - 10;
@@ -109,7 +109,7 @@ public class EnemyStateOcoultBoss : MonoBehaviour {
 			KickFx = Instantiate(SlurKickFx, transform.position, transform.rotation) as GameObject; 
 			
 			ai.animation.Play("OcoultBossHit", PlayMode.StopAll);
-			Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+			Destroy(col.gameObject);
 			EnemyHP = EnemyHP - 10;
 		}
 	}

@@ -71,7 +71,7 @@ public class EnemyStateOcultClass : MonoBehaviour {
 			
 			// Only plain punches play the light hit reaction. Heavy moves add their own effects
 			// below, and the damage further down applies to every Shoot hit.
-			if(anictr.animation.IsPlaying("PlayerLpunch") || anictr.animation.IsPlaying("PlayerRpunch"))
+			if((anictr.animation.IsPlaying("PlayerLpunch") || anictr.animation.IsPlaying("PlayerRpunch")) && !ai.animation.IsPlaying("EnemyDie"))
 			{  
 				AudioSource.PlayClipAtPoint(punchsound, transform.position);
 				PunchFx = Instantiate(SlurPunchFx, transform.position, transform.rotation) as GameObject;
@@ -117,7 +117,7 @@ public class EnemyStateOcultClass : MonoBehaviour {
 			}
 			// Without removing the shot, OnTriggerStay would apply this hit again on every physics
 			// step of the overlap.
-			Destroy(GameObject.FindGameObjectWithTag("Shoot").gameObject);
+			Destroy(col.gameObject);
 			EnemyHP -= Pstate.PlayerDamage;
 			
 			
@@ -136,7 +136,7 @@ public class EnemyStateOcultClass : MonoBehaviour {
 			EnemyHP = EnemyHP - 10;
 			
 			Estate.StartCoroutine("EnemyDown");
-			Destroy(GameObject.FindGameObjectWithTag("SpecialShoot").gameObject);
+			Destroy(col.gameObject);
 		}
 		
 		else if (col.gameObject.tag=="SpinShoot") {
@@ -146,7 +146,7 @@ public class EnemyStateOcultClass : MonoBehaviour {
 			
 			EnemyHP -= Pstate.PlayerDamage;
 			Estate.StartCoroutine("EnemyDown");
-			Destroy(GameObject.FindGameObjectWithTag("SpinShoot").gameObject);
+			Destroy(col.gameObject);
 		}
 	}
 }

@@ -25,11 +25,15 @@ public class EnemyTests
 		GameObject enemy = World.Fight(state, ai, prefix, hitClip, attackTime: 1e6f);
 		Skilltime gauge = World.Control<Skilltime>();
 
-		// A punch: the player's damage, one step of gauge, the hit clip.
+		// A punch: the player's damage, one step of gauge, the hit clip; the shot that lands goes, one elsewhere stays.
+		GameObject spare = Spare("Shoot");
 		World.Hit("PlayerRpunch");
 		Assert.Equal(90, World.HP(enemy, state));
 		Assert.Equal(1, gauge.Scount);
 		Assert.True(World.Playing(enemy, hitClip));
+		Assert.Same(spare, GameObject.FindGameObjectWithTag("Shoot"));
+		UnityEngine.Object.Destroy(spare);
+		EngineHost.Frame();
 		Assert.Null(GameObject.FindGameObjectWithTag("Shoot"));
 
 		// The gauge stops at 8.
@@ -61,15 +65,28 @@ public class EnemyTests
 			World.Hit("PlayerKick");
 			Assert.False(World.Playing(enemy, prefix + "Down"));
 			Assert.True(World.Playing(enemy, prefix + "Die"));
+			World.Hit("PlayerRpunch");
+			Assert.True(World.Playing(enemy, prefix + "Die"));
 		}
 
 		// A special hit takes a fixed 10, whatever the player's damage, and leaves the gauge.
 		World.State.PlayerDamage = 30;
 		gauge.Scount = 3;
 		int hp = World.HP(enemy, state);
+		spare = Spare("SpecialShoot");
 		World.Hit("PlayerSattack", "SpecialShoot");
 		Assert.Equal(hp - 10, World.HP(enemy, state));
 		Assert.Equal(3, gauge.Scount);
+		Assert.Same(spare, GameObject.FindGameObjectWithTag("SpecialShoot"));
+		spare = Spare("SpinShoot");
+		World.Hit("PlayerSquall", "SpinShoot");
+		Assert.Same(spare, GameObject.FindGameObjectWithTag("SpinShoot"));
+	}
+
+	/// <summary>A shot of the player's far from the fight, made before the one that lands.</summary>
+	static GameObject Spare(string shoot)
+	{
+		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/" + shoot), new Vector3(0, 0, -50), Quaternion.identity);
 	}
 
 	[Theory, MemberData(nameof(Enemies))]
