@@ -226,7 +226,7 @@ public class Boss08FinishText : MonoBehaviour {
 				
 			// The dialog's own collider is turned off so that only this object's BoxCollider
 			// receives the taps.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 				
 			// 대사글자
 			Diatext.Dtext = "어이쿠~ 잠깐만!! 다 말할게 말한다고 ";

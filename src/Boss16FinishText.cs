@@ -124,7 +124,7 @@ public class Boss16FinishText : MonoBehaviour {
 			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
 			// The spawned dialog's own collider is turned off so taps fall through to this
 			// object's collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 			Diatext.Dtext = "역시 넌 검도를 위해 태어난......";
 		}
 	}

@@ -123,7 +123,7 @@ public class Boss20FinishText : MonoBehaviour {
 			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
 			// The spawned dialog's own collider is turned off so taps fall through to this
 			// object's collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 			Diatext.Dtext = "내가 꿈꾸던 일상이...";
 		}
 	}

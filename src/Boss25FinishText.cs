@@ -123,7 +123,7 @@ public class Boss25FinishText : MonoBehaviour {
 			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
 			// The spawned dialog's own collider is turned off so taps fall through to this
 			// object's collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 			Diatext.Dtext = "넌 뒈졌어! 오빠가 복수해 줄 꺼야 기다려.";
 		}
 	}

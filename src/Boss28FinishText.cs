@@ -141,7 +141,7 @@ public class Boss28FinishText : MonoBehaviour {
 			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
 			// The spawned dialog's own collider is turned off so taps fall through to this
 			// object's collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 			Diatext.Dtext = "역시 남자는 강해야 해...\n예쁜 내 동생을 잘 부탁하네.";
 		}
 		// This runs every frame, so the Offset child is pinned to this pose each frame. The dialog

@@ -124,7 +124,7 @@ public class Boss33FinishText : MonoBehaviour {
 			dialogPre = Instantiate(SlurDialog, transform.position, Quaternion.identity) as GameObject;
 			// The spawned dialog's own collider is turned off so taps fall through to this
 			// object's collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 			Diatext.Dtext = "저주를............켁!";
 		}
 	}

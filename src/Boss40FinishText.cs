@@ -142,7 +142,7 @@ public class Boss40FinishText : MonoBehaviour {
 			dialogPre= Instantiate(SlurDialog,transform.position,Quaternion.identity) as GameObject;
 			// Turns the window's own collider off so it does not catch taps ahead of this object's
 			// box collider.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 
 			Diatext.Dtext = "호호호~\n역시 강하군요. 완전 반했어요~";
 		}

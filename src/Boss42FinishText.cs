@@ -137,7 +137,7 @@ public class Boss42FinishText : MonoBehaviour {
 		{
 			dialogPre= Instantiate(SlurDialog,transform.position,Quaternion.identity) as GameObject;
 			// Stops the window's collider from intercepting taps meant for this object.
-			GameObject.FindGameObjectWithTag("Dialog").collider.enabled = false;
+			dialogPre.collider.enabled = false;
 
 			Diatext.Dtext = "교실로 가볼까.";
 		}
@@ -150,10 +150,10 @@ public class Boss42FinishText : MonoBehaviour {
 		stick.position.y = 0;
 		attackbutton.tapCount = 0;
 		attackbutton.enabled = true;
-		stick.guiTexture.enabled = false;
-		attackbutton.guiTexture.enabled = false;
+		stick.guiTexture.enabled = true;
+		attackbutton.guiTexture.enabled = true;
 		Sbutton.enabled = true;
-		Sbutton.guiTexture.enabled = false;
+		Sbutton.guiTexture.enabled = true;
 		stick.enabled = true;
 		anicn.isDown = false;
 		camrel.isControl = false;

@@ -59,11 +59,14 @@ public class StoryTests
 		Assert.False(ControlsOn());
 	}
 
-	[Theory]
-	[InlineData(typeof(Boss08FinishText))] [InlineData(typeof(Boss16FinishText))] [InlineData(typeof(Boss20FinishText))]
-	[InlineData(typeof(Boss25FinishText))] [InlineData(typeof(Boss28FinishText))] [InlineData(typeof(Boss33FinishText))]
-	[InlineData(typeof(Boss40FinishText))] [InlineData(typeof(Boss42FinishText))]
-	public void BossFinishTalksAfterTheKillsThenLoadsTheNextLevel(Type finish)
+	public static readonly TheoryData<Type> Finishes = new TheoryData<Type>
+	{
+		typeof(Boss08FinishText), typeof(Boss16FinishText), typeof(Boss20FinishText), typeof(Boss25FinishText),
+		typeof(Boss28FinishText), typeof(Boss33FinishText), typeof(Boss40FinishText), typeof(Boss42FinishText),
+	};
+
+	/// <summary>A level with the opening talk of key 2, two kills to make and the boss finish.</summary>
+	static void BossLevel(Type finish)
 	{
 		World.Build(() =>
 		{
@@ -75,6 +78,12 @@ public class StoryTests
 			text.AddComponent<BoxCollider>();
 			text.AddComponent(finish);
 		});
+	}
+
+	[Theory, MemberData(nameof(Finishes))]
+	public void BossFinishTalksAfterTheKillsThenLoadsTheNextLevel(Type finish)
+	{
+		BossLevel(finish);
 		World.Tap("Dialog");
 		World.Tap("Dialog");
 		DialogManager talk = GameObject.FindGameObjectWithTag("GameManager").GetComponent<DialogManager>();
@@ -95,6 +104,7 @@ public class StoryTests
 		Assert.False(FrontWall().enabled);
 		string opening = talk.Dtext;
 		Assert.False(string.IsNullOrEmpty(opening));
+		GUITexture pad = World.Control<Joystick>().guiTexture, attack = World.Control<Attackbutton>().guiTexture, special = World.Control<SpecialButton>().guiTexture;
 		int taps = 0;
 		while (Application.loadedLevel == Scenes.Level && taps < 30)
 		{
@@ -103,7 +113,19 @@ public class StoryTests
 			if (finish == typeof(Boss08FinishText) && taps == 2) Assert.Equal("무슨 말?", talk.Dtext);
 		}
 		Assert.Equal(Scenes.Ending, Application.loadedLevel);
+		Assert.True(pad.enabled && attack.enabled && special.enabled);
 		if (finish == typeof(Boss08FinishText)) Assert.Equal(9, taps);
+	}
+
+	[Theory, MemberData(nameof(Finishes))]
+	public void AFinishOverAnOpenTalkTurnsOffItsOwnWindowsCollider(Type finish)
+	{
+		BossLevel(finish);
+		GameObject talk = GameObject.FindGameObjectWithTag("Dialog");
+		GameObject.FindGameObjectWithTag("GameManager").GetComponent<changeLevel>().DeadEnemy = 2;
+		EngineHost.Frame();
+		Assert.Contains(GameObject.Find("BossFinish"), EngineHost.Tappable());
+		foreach (GameObject go in EngineHost.Tappable()) Assert.True(go.tag != "Dialog" || go == talk);
 	}
 
 	[Fact]
