@@ -76,15 +76,15 @@ public class MasterStreetBg : MonoBehaviour {
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageDoor").transform.position = new Vector3(DoorPos,2.49f,-0.3f);
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageDoor").transform.localScale = new Vector3(DoorMirror,1f,1.05f);
 		}
-		// These children are switched off last, after any texturing above. The texture and tiling
-		// settings stay on their materials.
+		// These children are switched off last, after any texturing above, and the placed door is
+		// shown. The texture and tiling settings stay on their materials.
 		if(GameObject.FindGameObjectWithTag("PassageType") != null)
 		{
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("SchoolPassage02").gameObject.SetActive(false);
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageBg").gameObject.SetActive(false);
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageStair").gameObject.SetActive(false);
 			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("GamePassageBg").gameObject.SetActive(false);
-			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageDoor").gameObject.SetActive(false);
+			GameObject.FindGameObjectWithTag ("PassageType").transform.FindChild ("PassageDoor").gameObject.SetActive(true);
 		}
 	}
 	

@@ -137,6 +137,9 @@ public class LevelTests
 		Bg<GamePassageBg>("PassageType", s => s.isdoor = false);
 		Assert.False(Shown("PassageType", "PassageDoor"));
 
+		Bg<MasterStreetBg>("PassageType", s => { s.DoorPos = 4; s.DoorMirror = -1; });
+		Assert.True(Shown("PassageType", "PassageDoor"));
+
 		Bg<KendoPassage>("PassageType", s => s.isstair = true);
 		Assert.True(Shown("PassageType", "PassageStair"));
 		Assert.Equal(2999, Part("PassageType", "PassageWall").renderer.material.renderQueue);
