@@ -121,8 +121,8 @@ public class DialogManager : MonoBehaviour
 	/// </summary>
 	public void DelObj()	
 	{
-		anicn.isDown = true;
-		camrel.isControl = true;
+		anicn.isDown = false;
+		camrel.isControl = false;
 		stick.guiTexture.enabled = true;
 		stick.enabled = true;
 		attackbutton.enabled = true;
